@@ -447,7 +447,7 @@ public class DefaultCharacterSelectionScreen : CharacterSelectionScreen {
         AndroidJavaObject launchIntent = null;
         try
         {
-            launchIntent = packageManager.Call<AndroidJavaObject>("getLaunchIntentForPackage", "com.SeldeDex.BallDashNew");
+            launchIntent = packageManager.Call<AndroidJavaObject>("getLaunchIntentForPackage", "com.example.BallDashNew");
         }
         catch (System.Exception e)
         {
