@@ -58,6 +58,11 @@ public class ShopTests
 		Assert.Equal(4, PlayerPrefs.GetInt("UserCoin"));
 		Assert.Equal("4", rewards.TxtCoin.text);
 		Assert.Equal(1000f, scene.Object("RewardBar").transform.position.y);
+
+		// A skipped or failed video earns nothing.
+		AdColony.OnVideoFinished(false);
+		Assert.Equal(4, PlayerPrefs.GetInt("UserCoin"));
+		Assert.Equal("4", rewards.TxtCoin.text);
 	}
 
 	[Fact]

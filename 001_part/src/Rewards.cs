@@ -105,18 +105,24 @@ public class Rewards : MonoBehaviour
 
     public void FinishedVideo(bool success)
     {
-        UserCoins = UserCoins + 1;
-        PlayerPrefs.SetInt("UserCoin", UserCoins);
-        TxtCoin.text = UserCoins.ToString();
+        if (success)
+        {
+            UserCoins = UserCoins + 1;
+            PlayerPrefs.SetInt("UserCoin", UserCoins);
+            TxtCoin.text = UserCoins.ToString();
+        }
         iTween.MoveTo(RewardBar, iTween.Hash("y", 1000f, "easeType", "easeInOutExpo", "loopType", "none", "delay", 0f));
         AdColony.OnAdAvailabilityChange = OnAdAvailabilityChange;
     }
 
     public void UpdateCurrencyText(bool success, string currencyName, int currencyAwarded)
     {
-        UserCoins = UserCoins + 1;
-        PlayerPrefs.SetInt("UserCoin", UserCoins);
-        TxtCoin.text = UserCoins.ToString();
+        if (success)
+        {
+            UserCoins = UserCoins + 1;
+            PlayerPrefs.SetInt("UserCoin", UserCoins);
+            TxtCoin.text = UserCoins.ToString();
+        }
         iTween.MoveTo(RewardBar, iTween.Hash("y", 1000f, "easeType", "easeInOutExpo", "loopType", "none", "delay", 0f));
         AdColony.OnAdAvailabilityChange = OnAdAvailabilityChange;
     }
