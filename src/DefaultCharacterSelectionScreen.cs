@@ -206,7 +206,7 @@ public class DefaultCharacterSelectionScreen : CharacterSelectionScreen {
 			btn_Character_10.sprite = Character_10_Unlocked;
 		}
 
-        int coi = PlayerPrefs.GetInt("UserCoin");
+        int coins = PlayerPrefs.GetInt("UserCoin");
         int hard = PlayerPrefs.GetInt("HardAI");
         int veryhard = PlayerPrefs.GetInt("VeryHardAI");
         int easy = PlayerPrefs.GetInt("EasyAI");
@@ -215,14 +215,14 @@ public class DefaultCharacterSelectionScreen : CharacterSelectionScreen {
         // band is applied once: its flag is set to 10, and a flag of 5 or more skips it
         // afterwards. For example, 35 coins on the first visit sets Hard. A later visit with 35
         // coins makes no call and leaves whatever difficulty UFE already holds.
-        if (coi > 20 && coi < 50)
+        if (coins > 20 && coins < 50)
         {
                 if (hard < 5) {
                 UFE.SetAIDifficulty(AIDifficultyLevel.Hard);
                 PlayerPrefs.SetInt("HardAI", 10);
             }
         }
-        else if (coi > 49)
+        else if (coins > 49)
         {
                 if (veryhard < 5) {
 
@@ -440,9 +440,9 @@ public class DefaultCharacterSelectionScreen : CharacterSelectionScreen {
     /// </summary>
     bool IsAppInstalled()
     {
-        AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
-        AndroidJavaObject packageManager = ca.Call<AndroidJavaObject>("getPackageManager");
+        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaObject packageManager = currentActivity.Call<AndroidJavaObject>("getPackageManager");
 
         AndroidJavaObject launchIntent = null;
         try
