@@ -242,7 +242,7 @@ public class DefaultCharacterSelectionScreen : CharacterSelectionScreen {
             // This runs last in the try, so an earlier exception leaves auto-caching off.
             Chartboost.setAutoCacheAds(true);
         }
-        catch (System.Exception      ) { }
+        catch (System.Exception) { }
     }
 	/// <summary>
 	/// Ceiling division. For example, 10 characters at 4 per row gives 10 / 4 = 2 with remainder 2,
@@ -449,7 +449,7 @@ public class DefaultCharacterSelectionScreen : CharacterSelectionScreen {
         {
             launchIntent = packageManager.Call<AndroidJavaObject>("getLaunchIntentForPackage", "com.example.BallDashNew");
         }
-        catch (System.Exception e)
+        catch (System.Exception)
         {
             return false;
         }
@@ -848,7 +848,7 @@ btn_Start.interactable = false;
 
             iTween.MoveTo(AlertBar, iTween.Hash("y", 1000f, "easeType", "easeInOutExpo", "loopType", "none", "delay", 5.0f));
         }
-        catch (System.Exception exc) { }
+        catch (System.Exception) { }
     }
 
     public void Character_12_Click(int index)
@@ -871,7 +871,7 @@ btn_Start.interactable = false;
 
             iTween.MoveTo(AlertBar, iTween.Hash("y", 1000f, "easeType", "easeInOutExpo", "loopType", "none", "delay", 5.0f));
         }
-        catch (System.Exception exc) { }
+        catch (System.Exception) { }
     }
 
     /// <summary>
@@ -884,8 +884,7 @@ btn_Start.interactable = false;
         btn_Character_2.sprite = Character_2_Unlocked;
         btn_Character_3.sprite = Character_3_Unlocked;
 
-        int c4 = PlayerPrefs.GetInt("Character_4");
-        if (c4 > 0)
+        if (PlayerPrefs.GetInt("Character_4") > 0)
         {
             btn_Character_4.sprite = Character_4_Unlocked;
         }
@@ -894,8 +893,7 @@ btn_Start.interactable = false;
             btn_Character_4.sprite = Character_4_Locked;
         }
 
-        int c5 = PlayerPrefs.GetInt("Character_5");
-        if (c5 > 0)
+        if (PlayerPrefs.GetInt("Character_5") > 0)
         {
             btn_Character_5.sprite = Character_5_Unlocked;
         }
@@ -904,8 +902,7 @@ btn_Start.interactable = false;
             btn_Character_5.sprite = Character_5_Locked;
         }
 
-        int c6 = PlayerPrefs.GetInt("Character_6");
-        if (c6 > 0)
+        if (PlayerPrefs.GetInt("Character_6") > 0)
         {
             btn_Character_6.sprite = Character_6_Unlocked;
         }
@@ -913,8 +910,7 @@ btn_Start.interactable = false;
         {
             btn_Character_6.sprite = Character_6_Locked;
         }
-        int c7 = PlayerPrefs.GetInt("Character_7");
-        if (c7 > 0)
+        if (PlayerPrefs.GetInt("Character_7") > 0)
         {
             btn_Character_7.sprite = Character_7_Unlocked;
         }
@@ -922,8 +918,7 @@ btn_Start.interactable = false;
         {
             btn_Character_7.sprite = Character_7_Locked;
         }
-        int c8 = PlayerPrefs.GetInt("Character_8");
-        if (c8 > 0)
+        if (PlayerPrefs.GetInt("Character_8") > 0)
         {
             btn_Character_8.sprite = Character_8_Unlocked;
         }
@@ -931,8 +926,7 @@ btn_Start.interactable = false;
         {
             btn_Character_8.sprite = Character_8_Locked;
         }
-        int c9 = PlayerPrefs.GetInt("Character_9");
-        if (c9 > 0)
+        if (PlayerPrefs.GetInt("Character_9") > 0)
         {
             btn_Character_9.sprite = Character_9_Unlocked;
         }
@@ -940,8 +934,7 @@ btn_Start.interactable = false;
         {
             btn_Character_9.sprite = Character_9_Locked;
         }
-        int c10 = PlayerPrefs.GetInt("Character_10");
-        if (c10 > 0)
+        if (PlayerPrefs.GetInt("Character_10") > 0)
         {
             btn_Character_10.sprite = Character_10_Unlocked;
         }
